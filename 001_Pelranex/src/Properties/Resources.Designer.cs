@@ -1,0 +1,75 @@
+namespace Pelranex.Properties {
+    /// <summary>
+    ///   Resource Class strongly typed
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Pelranex.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string n0 {
+            get {
+                return ResourceManager.GetString("n0", resourceCulture);
+            }
+        }
+        
+        internal static string n1 {
+            get {
+                return ResourceManager.GetString("n1", resourceCulture);
+            }
+        }
+        
+        internal static string n2 {
+            get {
+                return ResourceManager.GetString("n2", resourceCulture);
+            }
+        }
+        
+        internal static string n3 {
+            get {
+                return ResourceManager.GetString("n3", resourceCulture);
+            }
+        }
+        
+        internal static string n4 {
+            get {
+                return ResourceManager.GetString("n4", resourceCulture);
+            }
+        }
+        
+        internal static string n5 {
+            get {
+                return ResourceManager.GetString("n5", resourceCulture);
+            }
+        }
+    }
+}
