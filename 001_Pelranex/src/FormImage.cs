@@ -20,6 +20,7 @@ using System.Diagnostics;
 using Point = OpenCvSharp.Point;
 using Size = OpenCvSharp.Size;
 using PixelFormat = System.Drawing.Imaging.PixelFormat;
+using CaptureProperty = OpenCvSharp.VideoCaptureProperties;
 
 namespace Pelranex
 {

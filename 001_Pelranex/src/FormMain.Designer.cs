@@ -43,6 +43,7 @@ namespace Pelranex
             this.DockMain.Name = "DockMain";
             this.DockMain.Size = new System.Drawing.Size(933, 426);
             this.DockMain.TabIndex = 0;
+            this.DockMain.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme();
             // 
             // MenuBar
             // 

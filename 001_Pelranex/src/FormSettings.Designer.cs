@@ -712,7 +712,8 @@ namespace Pelranex
             // port
             // 
             this.port.BaudRate = 4800;
-            this.port.DiscardNull = true;
+            // Mono does not implement the DiscardNull setter (it throws NotImplementedException).
+            if (System.Type.GetType("Mono.Runtime") == null) this.port.DiscardNull = true;
             this.port.ReadTimeout = 500;
             this.port.WriteTimeout = 500;
             this.port.ErrorReceived += new System.IO.Ports.SerialErrorReceivedEventHandler(this.port_ErrorReceived);

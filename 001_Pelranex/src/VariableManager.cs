@@ -227,7 +227,7 @@ namespace Pelranex
             if (!Directory.Exists(this.save_path))
             {
                 //保存先がない時は作成
-                this.save_path = Environment.GetFolderPath(Environment.SpecialFolder.MyVideos) + @"\Pelranex";
+                this.save_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos), "Pelranex");
                 this.move_path = save_path;
                 if (!Directory.Exists(this.save_path))
                 {
@@ -247,6 +247,9 @@ namespace Pelranex
         /// </summary>
         public void CreateShortCut()
         {
+            // The Windows Script Host shell object exists only on Windows; elsewhere COM activation
+            // aborts the runtime, so no shortcut is made.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             string shortcutPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\BRAMEMEX Pelranexファイル.lnk";
             string targetPath = this.save_path;
             if (File.Exists(shortcutPath))
