@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Pelranex.Tests
 {
+    [Collection("Program")]
     public class StartTests
     {
         [Fact]
@@ -57,7 +58,18 @@ namespace Pelranex.Tests
         [Fact]
         public void NoCameraGivesMinusOne()
         {
-            Assert.Equal(-1, DeviceFilter.GetDeviceNumber());
+            string unplug = Environment.GetEnvironmentVariable("PELRANEX_CAMERA_UNPLUG");
+            File.WriteAllText(unplug, "");
+            try
+            {
+                Assert.Equal(-1, DeviceFilter.GetDeviceNumber());
+            }
+            finally
+            {
+                File.Delete(unplug);
+            }
+            // The stand-in's card name is one of the supported models, at index 0.
+            Assert.Equal(0, DeviceFilter.GetDeviceNumber());
         }
     }
 }

@@ -190,12 +190,22 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             /// <summary>
             /// Under Mono the strip, which spans the whole panel, covers the docked panes unless it
-            /// is sent to the back.
+            /// stays at the back; the panel reorders its windows as panes come and go.
             /// </summary>
             protected override void OnParentChanged(System.EventArgs e)
             {
                 base.OnParentChanged(e);
-                SendToBack();
+                Control parent = Parent;
+                if (parent != null)
+                {
+                    parent.Layout += (sender, args) =>
+                    {
+                        if (Parent == parent && parent.Controls.GetChildIndex(this) != parent.Controls.Count - 1)
+                        {
+                            SendToBack();
+                        }
+                    };
+                }
             }
 
             private IEnumerable<KeyValuePair<Tab, Rectangle>> TabLayout()

@@ -4,8 +4,9 @@ namespace DSLab.Core
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// libc calls through which the video devices are queried. They are looked up by name at run
-    /// time, so a library preloaded into the process answers them as it answers OpenCV.
+    /// libc calls through which the video devices are queried. Mono's "__Internal" looks them up in
+    /// the process's global symbol scope, as the dynamic linker does for OpenCV, so a library
+    /// preloaded into the process answers them too ("libc" would bind to libc's own symbols).
     /// </summary>
     public static class NativeMethods
     {
@@ -16,13 +17,13 @@ namespace DSLab.Core
         /// </summary>
         public const uint VIDIOC_QUERYCAP = 0x80685600;
 
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("__Internal", SetLastError = true)]
         public static extern int open([MarshalAs(UnmanagedType.LPStr)] string path, int flags);
 
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("__Internal", SetLastError = true)]
         public static extern int ioctl(int fd, UIntPtr request, ref V4L2Capability capability);
 
-        [DllImport("libc")]
+        [DllImport("__Internal")]
         public static extern int close(int fd);
     }
 

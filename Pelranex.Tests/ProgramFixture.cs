@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Pelranex.Tests
+{
+    /// <summary>
+    /// Starts the main window on a thread with its own message loop, as Program.Main does, with the
+    /// camera stand-in that build.sh preloads.
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        internal readonly VariableManager VM = VariableManager.getInstance();
+        public FormMain Main;
+
+        public ProgramFixture()
+        {
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                Main = new FormMain();
+                Main.Shown += (sender, e) => shown.Set();
+                Application.Run(Main);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(30000));
+        }
+
+        public T Ui<T>(Func<T> action)
+        {
+            return (T)Main.Invoke(action);
+        }
+
+        public static void WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < milliseconds, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        public static object Call(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, arguments);
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// The frame the read loop makes next for screen 1. The loop itself rests while VM.setting
+        /// is set, so the test makes the frame in its place, on the window's thread.
+        /// </summary>
+        public Bitmap NextFrame()
+        {
+            if (!VM.setting)
+            {
+                VM.setting = true;
+                Thread.Sleep(1200);
+            }
+            return Ui(() =>
+            {
+                Call(VM.frmImage, "createMatView1");
+                return new Bitmap((Bitmap)Field(VM.frmImage, "bmp1"));
+            });
+        }
+
+        public void Dispose()
+        {
+            VM.setting = false;
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
+}
