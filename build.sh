@@ -10,7 +10,7 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 # The tests keep their settings and save folder in a home of their own, and see the camera stand-in.
 home=$(mktemp -d)
 set +e
-HOME=$home xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/bin/libpelranexcamera.so" \
+HOME=$home xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/bin/libpelranexcamera.so $PWD/stubs/bin/libgdiplusdeepbind.so" \
   PELRANEX_CAMERA_PICTURE="$PWD/stubs/camera/sample.ppm" PELRANEX_CAMERA_UNPLUG="$home/unplugged" mono "$runner" Pelranex.Tests/bin/Release/net48/Pelranex.Tests.dll -noshadow -parallel none -xml "$home/results.xml" | tee "$home/out.txt"
 status=${PIPESTATUS[0]}
 set -e

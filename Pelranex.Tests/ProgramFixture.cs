@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,6 +56,19 @@ namespace Pelranex.Tests
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        /// <summary>
+        /// The item names the thumbnail pane shows, in order.
+        /// </summary>
+        public string[] ThumbnailNames()
+        {
+            return Ui(() => ((ListView)Field(VM.frmThumbnail, "ThumbnailListPanel")).Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
         }
 
         /// <summary>

@@ -4,3 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")/../stubs"
 mkdir -p bin
 gcc -shared -fPIC -O2 -Wall -o bin/libpelranexcamera.so camera/camera.c -ldl -lpthread
+gcc -shared -fPIC -O2 -Wall -o bin/libgdiplusdeepbind.so deepbind/deepbind.c -ldl

@@ -846,7 +846,7 @@ namespace Pelranex
                     }
                 }
                 
-                writer = new VideoWriter(VM.save_path + "\\" + datename + "." + movieext, fourcc, recfps, VM.MOVIE_SIZE_VALUE[VM.movie_size], true);
+                writer = new VideoWriter(Path.Combine(VM.save_path, datename + "." + movieext), fourcc, recfps, VM.MOVIE_SIZE_VALUE[VM.movie_size], true);
                 writer.IsOpened();
                 // The mode changes only after the writer exists, and the loop writes whenever
                 // writer is set.
@@ -887,12 +887,12 @@ namespace Pelranex
         {
             string datename = DateTime.Now.ToString("yyyyMMddHHmmss");
             string save_imgext = VM.IMAGE_EXT[VM.image_format];
-            string save_full_filename = VM.save_path + "\\" + datename + "." + save_imgext;
+            string save_full_filename = Path.Combine(VM.save_path, datename + "." + save_imgext);
             int nn = 1;
             // A name already taken gets _1, _2 and so on before the extension.
             while (File.Exists(save_full_filename))
             {
-                save_full_filename = VM.save_path + "\\" + datename + "_" + nn.ToString() + "." + save_imgext;
+                save_full_filename = Path.Combine(VM.save_path, datename + "_" + nn.ToString() + "." + save_imgext);
                 nn++;
             }
             // Only the path is set here. The read loop writes the next frame, with its overlays,

@@ -68,6 +68,7 @@ namespace Pelranex
 			watcher.Created += new FileSystemEventHandler(watcher_Changed);
 			watcher.Deleted += new FileSystemEventHandler(watcher_Changed);
 			watcher.Renamed += new RenamedEventHandler(watcher_Changed);
+			watcher.EnableRaisingEvents = true;
 		}
 
 
@@ -131,7 +132,6 @@ namespace Pelranex
 					//ファイル名のみを追加
 					ThumbnailListPanel.Items.Add(System.IO.Path.GetFileName(files[i]), ThumbnailList.Images.Count - 1);
 					frame.Dispose();
-					resizedBmp.Dispose();
 				}
 			}
 		}
@@ -185,7 +185,7 @@ namespace Pelranex
 		{
 			ListView lstview = (ListView)sender;
 			// Item text holds only the file name, so the full path is rebuilt from save_path.
-			string filename = VM.save_path + "\\" + lstview.FocusedItem.Text;
+			string filename = Path.Combine(VM.save_path, lstview.FocusedItem.Text);
 			if (System.IO.File.Exists(filename))
 			{
 				// Display mode 0 means one screen, so playback goes to screen 1; any other mode
@@ -215,7 +215,7 @@ namespace Pelranex
 				ReleaseWatchFolder();
 				foreach (ListViewItem item in ThumbnailListPanel.SelectedItems)
 				{
-					string filename = VM.save_path + "\\" + item.Text;
+					string filename = Path.Combine(VM.save_path, item.Text);
 					if (System.IO.File.Exists(filename))
 					{
 						try
@@ -263,8 +263,8 @@ namespace Pelranex
 				VM.Save();
 				foreach (ListViewItem item in ThumbnailListPanel.SelectedItems)
 				{
-					string filename = VM.save_path + "\\" + item.Text;
-					string filename2 = VM.move_path + "\\" + item.Text;
+					string filename = Path.Combine(VM.save_path, item.Text);
+					string filename2 = Path.Combine(VM.move_path, item.Text);
 					if (System.IO.File.Exists(filename))
 					{
 						try
@@ -294,7 +294,7 @@ namespace Pelranex
 		{
 			if (ThumbnailListPanel.FocusedItem == null)
 				return;
-			string filename = VM.save_path + "\\" + ThumbnailListPanel.FocusedItem.Text;
+			string filename = Path.Combine(VM.save_path, ThumbnailListPanel.FocusedItem.Text);
 			if (System.IO.File.Exists(filename))
 			{
 				VM.frmImage.SetMovieToScreen1(filename);
@@ -305,7 +305,7 @@ namespace Pelranex
 		{
 			if (ThumbnailListPanel.FocusedItem == null)
 				return;
-			string filename = VM.save_path + "\\" + ThumbnailListPanel.FocusedItem.Text;
+			string filename = Path.Combine(VM.save_path, ThumbnailListPanel.FocusedItem.Text);
 			if (System.IO.File.Exists(filename))
 			{
 				VM.frmImage.SetMovieToScreen2(filename);
@@ -321,7 +321,7 @@ namespace Pelranex
 			{
 				// The array grows by one for each selected item.
 				Array.Resize<string>(ref dragFiles, dragFiles.Length + 1);
-				dragFiles[dragFiles.Length - 1] = VM.save_path + "\\" + item.Text;
+				dragFiles[dragFiles.Length - 1] = Path.Combine(VM.save_path, item.Text);
 			}
 			//文字列データをDataObjectに格納する
 			DataObject dataObj = new DataObject(DataFormats.FileDrop, dragFiles);
@@ -354,7 +354,7 @@ namespace Pelranex
 				try
 				{
 					//拡張子が異なっていた場合は変更をキャンセルして正しい拡張子を付ける
-					System.IO.File.Move(VM.save_path + @"\" + label_old, VM.save_path + @"\" + e.Label + (b_extension_change ? extension : ""));
+					System.IO.File.Move(Path.Combine(VM.save_path, label_old), Path.Combine(VM.save_path, e.Label + (b_extension_change ? extension : "")));
 					if (b_extension_change)
 					{
 						// The edit is cancelled and the text set by hand so the list shows the
@@ -409,7 +409,7 @@ namespace Pelranex
 		{
 			if (ThumbnailListPanel.FocusedItem == null)
 				return;
-			string filename = VM.save_path + "\\" + ThumbnailListPanel.FocusedItem.Text;
+			string filename = Path.Combine(VM.save_path, ThumbnailListPanel.FocusedItem.Text);
 			if (System.IO.File.Exists(filename))
 			{
 				//拡張子を取る

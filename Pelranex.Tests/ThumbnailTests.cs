@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using OpenCvSharp;
+using Xunit;
+
+namespace Pelranex.Tests
+{
+    /// <summary>
+    /// The thumbnail pane over a save folder of the test's own.
+    /// </summary>
+    [Collection("Program")]
+    public class ThumbnailTests : IDisposable
+    {
+        private readonly ProgramFixture program;
+        private readonly string savedPath;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private VariableManager VM { get { return program.VM; } }
+
+        public ThumbnailTests(ProgramFixture program)
+        {
+            this.program = program;
+            savedPath = VM.save_path;
+            Directory.CreateDirectory(folder);
+            VM.save_path = folder;
+        }
+
+        public void Dispose()
+        {
+            VM.save_path = savedPath;
+        }
+
+        private string Picture(string name, DateTime written)
+        {
+            string path = Path.Combine(folder, name);
+            using (Mat picture = new Mat(30, 90, MatType.CV_8UC3, new Scalar(0, 0, 255)))
+            {
+                Cv2.ImWrite(path, picture);
+            }
+            File.SetLastWriteTime(path, written);
+            return path;
+        }
+
+        [Fact]
+        public void FileLoadListsPicturesAndMoviesNewestFirstAndSkipsOtherFiles()
+        {
+            Picture("old.png", DateTime.Now.AddHours(-2));
+            string movie = Path.Combine(folder, "new.avi");
+            using (VideoWriter writer = new VideoWriter(movie, 0, 10, new OpenCvSharp.Size(64, 48), true))
+            using (Mat frame = new Mat(48, 64, MatType.CV_8UC3, Scalar.All(128)))
+            {
+                writer.Write(frame);
+                writer.Write(frame);
+            }
+            File.SetLastWriteTime(movie, DateTime.Now.AddHours(-1));
+            File.WriteAllText(Path.Combine(folder, "newest.txt"), "");
+
+            program.Ui(() => { VM.frmThumbnail.FileLoad(); return 0; });
+
+            Assert.Equal(new[] { "new.avi", "old.png" }, program.ThumbnailNames());
+            ImageList images = program.Ui(() => (ImageList)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailList"));
+            Assert.Equal(new System.Drawing.Size(60, 60), images.ImageSize);
+        }
+
+        [Fact]
+        public void RenameKeepsTheOldExtensionAfterAnotherTypedOne()
+        {
+            Picture("a.png", DateTime.Now);
+            string text = program.Ui(() =>
+            {
+                VM.frmThumbnail.FileLoad();
+                ListView list = (ListView)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailListPanel");
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_BeforeLabelEdit", list, new LabelEditEventArgs(0));
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_AfterLabelEdit", list, new LabelEditEventArgs(0, "b.jpg"));
+                return list.Items[0].Text;
+            });
+            Assert.Equal("b.jpg.png", text);
+            Assert.True(File.Exists(Path.Combine(folder, "b.jpg.png")));
+
+            program.Ui(() =>
+            {
+                ListView list = (ListView)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailListPanel");
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_BeforeLabelEdit", list, new LabelEditEventArgs(0));
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_AfterLabelEdit", list, new LabelEditEventArgs(0, "c.png"));
+                return 0;
+            });
+            Assert.True(File.Exists(Path.Combine(folder, "c.png")));
+        }
+    }
+}
