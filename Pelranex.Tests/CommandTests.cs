@@ -8,8 +8,7 @@ using Xunit;
 
 namespace Pelranex.Tests
 {
-    [Collection("Program")]
-    public class CommandTests
+    public class CommandTests : ProgramTest
     {
         private static readonly byte[] Lead = { 0x09, 0x01, 0x06, 0x01, 0x01, 0x00, 0x00, 0x01, 0x13 };
         private static readonly byte[] CommSw = { 0x09, 0x01, 0x06, 0x00, 0x57, 0x52, 0x45, 0x4E, 0x4C };
@@ -28,12 +27,8 @@ namespace Pelranex.Tests
             CommEnd,
         };
 
-        private readonly ProgramFixture program;
 
-        public CommandTests(ProgramFixture program)
-        {
-            this.program = program;
-        }
+        public CommandTests(ProgramFixture program) : base(program) { }
 
         private byte[][] CommandList(object form, int no)
         {

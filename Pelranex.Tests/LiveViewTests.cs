@@ -5,15 +5,11 @@ using Xunit;
 
 namespace Pelranex.Tests
 {
-    [Collection("Program")]
-    public class LiveViewTests
+    public class LiveViewTests : ProgramTest
     {
-        private readonly ProgramFixture program;
-        private VariableManager VM { get { return program.VM; } }
 
-        public LiveViewTests(ProgramFixture program)
+        public LiveViewTests(ProgramFixture program) : base(program)
         {
-            this.program = program;
             VM.reverse = 0;
             VM.effect_contrast = VM.effect_saturation = VM.effect_brightness = VM.effect_temperature = 0;
         }

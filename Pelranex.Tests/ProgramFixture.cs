@@ -95,6 +95,21 @@ namespace Pelranex.Tests
         }
     }
 
+    /// <summary>
+    /// A test of the running program, sharing its one main window.
+    /// </summary>
+    [Collection("Program")]
+    public abstract class ProgramTest
+    {
+        protected readonly ProgramFixture program;
+        internal VariableManager VM { get { return program.VM; } }
+
+        protected ProgramTest(ProgramFixture program)
+        {
+            this.program = program;
+        }
+    }
+
     [CollectionDefinition("Program")]
     public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
 }

@@ -7,15 +7,11 @@ using Xunit;
 
 namespace Pelranex.Tests
 {
-    [Collection("Program")]
-    public class RecordingTests
+    public class RecordingTests : ProgramTest
     {
-        private readonly ProgramFixture program;
-        private VariableManager VM { get { return program.VM; } }
 
-        public RecordingTests(ProgramFixture program)
+        public RecordingTests(ProgramFixture program) : base(program)
         {
-            this.program = program;
             VM.setting = false;
         }
 

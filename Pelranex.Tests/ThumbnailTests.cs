@@ -9,17 +9,13 @@ namespace Pelranex.Tests
     /// <summary>
     /// The thumbnail pane over a save folder of the test's own.
     /// </summary>
-    [Collection("Program")]
-    public class ThumbnailTests : IDisposable
+    public class ThumbnailTests : ProgramTest, IDisposable
     {
-        private readonly ProgramFixture program;
         private readonly string savedPath;
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private VariableManager VM { get { return program.VM; } }
 
-        public ThumbnailTests(ProgramFixture program)
+        public ThumbnailTests(ProgramFixture program) : base(program)
         {
-            this.program = program;
             savedPath = VM.save_path;
             Directory.CreateDirectory(folder);
             VM.save_path = folder;

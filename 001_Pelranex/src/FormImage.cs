@@ -1564,13 +1564,15 @@ namespace Pelranex
         /// </summary>
         private void Screen2StopButton_Click(object sender, EventArgs e)
         {
+            // The mode returns to INITIAL before the movie is disposed, so the comparison loop
+            // never reads the disposed capture2's rate.
+            VM.mode2 = VariableManager.MODE.INITIAL;
             if (capture2 != null)
             {
                 capture2.Dispose();
                 capture2 = null;
             }
 
-            VM.mode2 = VariableManager.MODE.INITIAL;
             Screen2Slider.Value = 0;
             setScreen2Button();
         }
