@@ -56,7 +56,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new PaneStrip(pane); }
             public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new PaneCaption(pane); }
             public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new AutoHideStrip(panel); }
-            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new DockPanel.AutoHideWindowControl(panel); }
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new AutoHideWindow(panel); }
             public DockWindow CreateDockWindow(DockPanel panel, DockState state) { return new PlainDockWindow(panel, state); }
             public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
             public SplitterBase CreateSplitterControl(ISplitterHost host) { return new WindowSplitter(host); }
@@ -64,6 +64,31 @@ namespace WeifenLuo.WinFormsUI.Docking
             public DockOutlineBase CreateDockOutline() { return null; }
             public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return null; }
             public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return null; }
+        }
+
+        /// <summary>
+        /// The window an auto-hidden pane slides out in: the splitter on its inner edge, the pane
+        /// in the rest. It is laid out again once the slide is over, since the layout held back
+        /// during the slide is not made afterwards under Mono.
+        /// </summary>
+        private class AutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public AutoHideWindow(DockPanel panel) : base(panel)
+            {
+                ActiveContentChanged += (sender, e) => PerformLayout();
+            }
+
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                m_splitter.Dock = DockState == DockState.DockLeftAutoHide ? DockStyle.Right
+                    : DockState == DockState.DockRightAutoHide ? DockStyle.Left
+                    : DockState == DockState.DockTopAutoHide ? DockStyle.Bottom : DockStyle.Top;
+                base.OnLayout(e);
+                if (ActivePane != null)
+                {
+                    ActivePane.Bounds = DisplayingRectangle;
+                }
+            }
         }
 
         private class PlainDockWindow : DockWindow
