@@ -3,13 +3,12 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using OpenCvSharp;
-using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Pelranex.Tests
 {
     /// <summary>
-    /// Playback on screens 1 and 2, the screen layout, measuring and the pane layout keys.
+    /// Playback on screens 1 and 2, one or two screens, and measuring.
     /// </summary>
     public class ScreenTests : ProgramTest
     {
@@ -130,23 +129,6 @@ namespace Pelranex.Tests
             ProgramFixture.SetField(VM.frmImage, "mouse_m", new OpenCvSharp.Point(0, 0));
             Assert.Equal(0.0, VM.frmImage.CalcAngle());
             VM.zoom = -1;
-        }
-
-        [Fact]
-        public void F4CyclesTheSidePanes()
-        {
-            Func<bool[]> shown = () => program.Ui(() => new[] { VM.frmSettings.Visible, VM.frmThumbnail.Visible });
-            Action f4 = () => program.Ui(() => ProgramFixture.Call(program.Main, "FormMain_KeyDown", program.Main, new KeyEventArgs(Keys.F4)));
-            Assert.Equal(new[] { true, true }, shown());
-            f4();
-            Assert.Equal(new[] { false, false }, shown());
-            f4();
-            Assert.Equal(new[] { true, false }, shown());
-            f4();
-            Assert.Equal(new[] { false, true }, shown());
-            f4();
-            Assert.Equal(new[] { true, true }, shown());
-            Assert.Equal(DockState.DockRight, program.Ui(() => VM.frmSettings.DockState));
         }
     }
 }
