@@ -105,10 +105,11 @@ static int is_device(const char *path)
     return path != NULL && strcmp(path, DEVICE) == 0;
 }
 
+/* The slot that holds fd; fd 0 finds a free slot. */
 static int *device_slot(int fd)
 {
     for (int i = 0; i < MAX_DESCRIPTORS; i++)
-        if (device_fds[i] == fd && (fd > 0 || device_fds[i] == 0)) return &device_fds[i];
+        if (device_fds[i] == fd) return &device_fds[i];
     return NULL;
 }
 
