@@ -17,11 +17,12 @@ namespace Pelranex.Tests
     {
         internal readonly VariableManager VM = VariableManager.getInstance();
         public FormMain Main;
+        private readonly Thread ui;
 
         public ProgramFixture()
         {
             ManualResetEvent shown = new ManualResetEvent(false);
-            Thread ui = new Thread(() =>
+            ui = new Thread(() =>
             {
                 Main = new FormMain();
                 Main.Shown += (sender, e) => shown.Set();
@@ -92,6 +93,10 @@ namespace Pelranex.Tests
         public void Dispose()
         {
             VM.setting = false;
+            // The window is closed and its thread ended here: Mono can hang unloading the tests
+            // while that thread still waits in its message loop.
+            Ui(() => { Main.Close(); return 0; });
+            ui.Join(15000);
         }
     }
 
