@@ -69,8 +69,10 @@ namespace Pelranex.Tests
             Func<bool[]> shown = () => program.Ui(() => new[] { VM.frmSettings.Visible, VM.frmThumbnail.Visible });
             Action f4 = () => program.Ui(() => ProgramFixture.Call(program.Main, "FormMain_KeyDown", program.Main, new KeyEventArgs(Keys.F4)));
             Assert.Equal(new[] { true, true }, shown());
+            program.Ui(() => ((Control)ProgramFixture.Field(VM.frmSettings, "cmbMode")).Focus());
             f4();
             Assert.Equal(new[] { false, false }, shown());
+            Assert.True(program.Ui(() => program.Main.Focused));
             f4();
             Assert.Equal(new[] { true, false }, shown());
             f4();

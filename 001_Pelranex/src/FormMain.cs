@@ -363,6 +363,12 @@ namespace Pelranex
                     break;
                     #endregion
             }
+            // Under Mono, disposing the pane that holds the keyboard focus (F3, F4) leaves no
+            // control focused, and no later key reaches the form; the form takes the focus back.
+            if (this.ActiveControl == null)
+            {
+                this.Focus();
+            }
         }
         #endregion
 
