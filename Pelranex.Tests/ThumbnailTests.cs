@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using OpenCvSharp;
 using Xunit;
@@ -58,29 +59,53 @@ namespace Pelranex.Tests
             Assert.Equal(new System.Drawing.Size(60, 60), images.ImageSize);
         }
 
-        [Fact]
-        public void RenameKeepsTheOldExtensionAfterAnotherTypedOne()
+        /// <summary>
+        /// Renames the first listed file through the list's own label-edit handlers, as if the
+        /// user typed the given text, and gives back what the list then shows.
+        /// </summary>
+        private string Rename(string typed)
         {
-            Picture("a.png", DateTime.Now);
-            string text = program.Ui(() =>
+            return program.Ui(() =>
             {
                 VM.frmThumbnail.FileLoad();
                 ListView list = (ListView)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailListPanel");
                 ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_BeforeLabelEdit", list, new LabelEditEventArgs(0));
-                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_AfterLabelEdit", list, new LabelEditEventArgs(0, "b.jpg"));
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_AfterLabelEdit", list, new LabelEditEventArgs(0, typed));
                 return list.Items[0].Text;
             });
-            Assert.Equal("b.jpg.png", text);
+        }
+
+        [Fact]
+        public void RenameKeepsTheOldExtensionAfterAnotherTypedOne()
+        {
+            Picture("a.png", DateTime.Now);
+            Assert.Equal("b.jpg.png", Rename("b.jpg"));
             Assert.True(File.Exists(Path.Combine(folder, "b.jpg.png")));
 
+            Rename("c.png");
+            Assert.True(File.Exists(Path.Combine(folder, "c.png")));
+        }
+
+        [Fact]
+        public void RenameEndedWithEnterDropsTheLineBreak()
+        {
+            Picture("a.png", DateTime.Now);
+            Assert.Equal("renamed.jpg.png", Rename("renamed.jpg\n"));
+            Assert.Equal(new[] { "renamed.jpg.png" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void EditBegunOutsideTheListIsCancelled()
+        {
+            LabelEditEventArgs edit = new LabelEditEventArgs(-1);
             program.Ui(() =>
             {
+                VM.frmThumbnail.FileLoad();
                 ListView list = (ListView)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailListPanel");
-                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_BeforeLabelEdit", list, new LabelEditEventArgs(0));
-                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_AfterLabelEdit", list, new LabelEditEventArgs(0, "c.png"));
+                ProgramFixture.Call(VM.frmThumbnail, "ThumbnailListPanel_BeforeLabelEdit", list, edit);
                 return 0;
             });
-            Assert.True(File.Exists(Path.Combine(folder, "c.png")));
+            Assert.True(edit.CancelEdit);
         }
     }
 }

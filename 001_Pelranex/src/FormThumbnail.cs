@@ -341,12 +341,14 @@ namespace Pelranex
 			if (e.Label != null)
 			{
 				ListView lv = (ListView)sender;
+				// Mono's label editor keeps the Enter that ends the edit as a line break.
+				string label = e.Label.Replace("\r", "").Replace("\n", "");
 				//拡張子を取る
 				string extension = System.IO.Path.GetExtension(label_old);
 				bool b_extension_change = false;
 				// If the typed extension differs, the old one is appended: renaming "a.jpg" to
 				// "b.png" gives the file "b.png.jpg".
-				if (System.IO.Path.GetExtension(label_old) != System.IO.Path.GetExtension(e.Label))
+				if (System.IO.Path.GetExtension(label_old) != System.IO.Path.GetExtension(label))
 				{
 					//拡張子が異なっている
 					b_extension_change = true;
@@ -354,13 +356,13 @@ namespace Pelranex
 				try
 				{
 					//拡張子が異なっていた場合は変更をキャンセルして正しい拡張子を付ける
-					System.IO.File.Move(Path.Combine(VM.save_path, label_old), Path.Combine(VM.save_path, e.Label + (b_extension_change ? extension : "")));
+					System.IO.File.Move(Path.Combine(VM.save_path, label_old), Path.Combine(VM.save_path, label + (b_extension_change ? extension : "")));
 					if (b_extension_change)
 					{
 						// The edit is cancelled and the text set by hand so the list shows the
 						// real file name.
 						e.CancelEdit = true;
-						lv.Items[e.Item].Text = e.Label + extension;
+						lv.Items[e.Item].Text = label + extension;
 
 					}
 				}
@@ -386,6 +388,12 @@ namespace Pelranex
 		{
 			//現在のファイル名を退避しておく          
 			ListView lv = (ListView)sender;
+			// Mono can begin an edit on a dragged item that a reload has since removed.
+			if (e.Item < 0 || e.Item >= lv.Items.Count)
+			{
+				e.CancelEdit = true;
+				return;
+			}
 			ListViewItem lvi = lv.Items[e.Item];
 			label_old = lvi.Text;
 		}
