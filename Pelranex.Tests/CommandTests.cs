@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -93,6 +95,90 @@ namespace Pelranex.Tests
             finally
             {
                 manager.SetValue(null, null);
+            }
+        }
+    
+
+        /// <summary>
+        /// The main window's settings pane and a special settings dialog: both write modes over
+        /// the serial port.
+        /// </summary>
+        private object[] Writers()
+        {
+            return new object[] { program.VM.frmSettings, program.Ui(() => new FrmSpSetting()) };
+        }
+
+        [Fact]
+        public void APortThatCannotBeOpenedIsSkipped()
+        {
+            // Listed as a serial port, but a plain file: opening it as a port fails.
+            string unusable = "/dev/ttyUSB90";
+            File.WriteAllText(unusable, "");
+            try
+            {
+                foreach (object writer in Writers())
+                {
+                    ProgramFixture.SetField(writer, "portIndex", Array.IndexOf(SerialPort.GetPortNames(), unusable));
+                    Assert.Equal(-1, program.Ui(() => ProgramFixture.Call(writer, "OpenPort")));
+                }
+            }
+            finally
+            {
+                File.Delete(unusable);
+            }
+        }
+
+        /// <summary>
+        /// Opens the writer's port on this machine's serial port, where no reply ever comes.
+        /// </summary>
+        private static SerialPort OpenPort(object writer)
+        {
+            SerialPort port = (SerialPort)ProgramFixture.Field(writer, "port");
+            port.PortName = "/dev/ttyS0";
+            port.Open();
+            return port;
+        }
+
+        [Fact]
+        public void AnEventWithNoBytesToReadIsNoReply()
+        {
+            foreach (object writer in Writers())
+            {
+                SerialPort port = OpenPort(writer);
+                object sent = ProgramFixture.Field(writer, "commandIndex");
+                try
+                {
+                    program.Ui(() => ProgramFixture.Call(writer, "port_DataReceived", port, null));
+                    Assert.Equal(sent, ProgramFixture.Field(writer, "commandIndex"));
+                }
+                finally
+                {
+                    port.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ATimeoutAfterTheFirstReplyClosesThePort()
+        {
+            foreach (object writer in Writers())
+            {
+                SerialPort port = OpenPort(writer);
+                ProgramFixture.SetField(writer, "commandIndex", 1);
+                try
+                {
+                    IAsyncResult tick = program.Main.BeginInvoke(new Action(() => ProgramFixture.Call(writer, "tmrCmdTimeout_Tick", writer, EventArgs.Empty)));
+                    if (writer is FormSettings)
+                    {
+                        Assert.StartsWith("Pelranexからの応答がありませんでした。", program.CloseMessageBox());
+                    }
+                    program.Main.EndInvoke(tick);
+                    Assert.False(port.IsOpen);
+                }
+                finally
+                {
+                    port.Close();
+                }
             }
         }
     }

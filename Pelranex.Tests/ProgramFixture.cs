@@ -54,6 +54,22 @@ namespace Pelranex.Tests
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, arguments);
         }
 
+        /// <summary>
+        /// Waits for the message box that the window's thread shows, closes it and gives back its
+        /// message.
+        /// </summary>
+        public string CloseMessageBox()
+        {
+            Form box = null;
+            WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm"))) != null);
+            return Ui(() =>
+            {
+                string message = (string)Field(box, "msgbox_text");
+                box.Close();
+                return message;
+            });
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

@@ -387,6 +387,11 @@ namespace Pelranex
         private void port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             WriteLog("コマンド受信");
+            // An event can come after an earlier one has read every byte: it carries no reply.
+            if (port.BytesToRead == 0)
+            {
+                return;
+            }
             SetTimerEnabled(false);
 
             #region
@@ -417,6 +422,7 @@ namespace Pelranex
             {
                 WriteLog("チェック正常");
                 commandIndex++;
+                retry = 0;
                 // Only after the last packet is acknowledged does the chosen mode become
                 // VM.camera_mode and get persisted.
                 if (commandIndex >= commandList.Count)
@@ -441,6 +447,12 @@ namespace Pelranex
 
         private void port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
+            // The write ends here: no reply is awaited and the port is closed.
+            SetTimerEnabled(false);
+            if (port.IsOpen)
+            {
+                port.Close();
+            }
             MessageBox.Show("書き込みに失敗しました。再度設定を行ってください。", "終了", MessageBoxButtons.OK, MessageBoxIcon.Error);
             SetBtnModeEnabled(true);
         }
@@ -452,7 +464,7 @@ namespace Pelranex
             WriteLog("受信タイムアウト");
             // A timeout on the first packet means no device answered on this port, so the port is
             // closed and send() probes the next one. After the first acknowledgement, a timeout
-            // ends the sequence.
+            // closes the port and ends the sequence.
             if (commandIndex == 0)
             {
                 port.Close();
@@ -461,6 +473,7 @@ namespace Pelranex
             }
             else
             {
+                port.Close();
                 MessageBox.Show(this, "Pelranexからの応答がありませんでした。Pelranexを接続しなおし、再度設定を行ってください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetBtnModeEnabled(true);
             }
@@ -505,7 +518,19 @@ namespace Pelranex
             }
 
             port.PortName = portArray[portIndex];
-            port.Open();
+            // A port that is busy or can't be opened is skipped like one that did not open.
+            try
+            {
+                port.Open();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return ERROR_AUTO;
+            }
+            catch (System.IO.IOException)
+            {
+                return ERROR_AUTO;
+            }
 
             return port.IsOpen ? SUCCEED_AUTO : ERROR_AUTO;
         }
@@ -515,6 +540,7 @@ namespace Pelranex
             WriteLog("コマンドリスト生成中・・・");
             commandList.Clear();
             commandIndex = 0;
+            retry = 0;
             int lIndex = 0;
 
             #region measure mode command
@@ -672,6 +698,7 @@ namespace Pelranex
             if (InvokeRequired)
             {
                 Invoke(new delegateSetTimerEnabled(SetTimerEnabled), new object[] { flg });
+                return;
             }
 
             tmrCmdTimeout.Enabled = flg;

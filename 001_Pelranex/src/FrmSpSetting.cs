@@ -45,6 +45,8 @@ namespace Pelranex
 
         private void btnWrite1_Click(object sender, EventArgs e)
         {
+            // The port is open while a write is under way; the list it reads is not rebuilt then.
+            if (port.IsOpen) { return; }
             // The list must be built before send(), because send() writes
             // commandList[commandIndex].
             MakeCommandList(1);
@@ -56,6 +58,7 @@ namespace Pelranex
 
         private void btnWrite2_Click(object sender, EventArgs e)
         {
+            if (port.IsOpen) { return; }
             MakeCommandList(2);
             send();
             camera_mode = 1;
@@ -63,6 +66,7 @@ namespace Pelranex
 
         private void btnWrite3_Click(object sender, EventArgs e)
         {
+            if (port.IsOpen) { return; }
             MakeCommandList(3);
             send();
             camera_mode = 0;
@@ -104,15 +108,18 @@ namespace Pelranex
         }
 
         /// <summary>
-        /// Tries the name at portIndex in the order GetPortNames returns. Once portIndex passes the
-        /// last name, it returns ERROR_NO_MORE_PORT.
+        /// Tries the name at portIndex in the order GetPortNames returns. A port that is busy or
+        /// can't be opened gives ERROR_AUTO. Once portIndex passes the last name, it returns
+        /// ERROR_NO_MORE_PORT.
         /// </summary>
         private int OpenPort()
         {
             string[] ports = SerialPort.GetPortNames();
             if (ports.Length <= portIndex) { return ERROR_NO_MORE_PORT; }
             port.PortName = ports[portIndex];
-            port.Open();
+            try { port.Open(); }
+            catch (UnauthorizedAccessException) { return ERROR_AUTO; }
+            catch (IOException) { return ERROR_AUTO; }
             if (port.IsOpen) { return SUCCEED_AUTO; }
             return ERROR_AUTO;
         }
@@ -126,43 +133,45 @@ namespace Pelranex
             WriteLog("コマンドリスト生成中・・・");
             commandList.Clear();
             commandIndex = 0;
+            retry = 0;
             int idx = 0;
 
             commandList.Add(idx++, GetCommandPacket(new byte[] {0x09, 0x01, 0x06, 0x01, 0x01, 0x00, 0x00, 0x01 }));
 
-            StreamReader sr = File.OpenText("n" + no.ToString() + ".isx");
-            byte book = 0;
-            while (!sr.EndOfStream)
+            using (StreamReader sr = File.OpenText("n" + no.ToString() + ".isx"))
             {
-                string buffer = sr.ReadLine();
-                // A line containing CAT sets the book number for the lines that follow. For
-                // example, "[CAT3]" gives book 3.
-                if (buffer.Contains("CAT"))
+                byte book = 0;
+                while (!sr.EndOfStream)
                 {
-                    buffer = buffer.Replace("[", "");
-                    buffer = buffer.Replace("]", "");
-                    buffer = buffer.Replace("CAT", "");
-                    book = Byte.Parse(buffer);
-                }
-                else
-                {
-                    // Entry lines before the first CAT line leave book at 0 and are skipped.
-                    if (book == 0) { continue; }
-                    string[] cmds = buffer.Split('=');
-                    // The key holds two hex digits of page then two of order, and the value is
-                    // decimal. For example, "1A05=200" gives page 0x1A, order 0x05, value 200. A
-                    // value above 255 makes Byte.Parse throw.
-                    if (cmds.Length == 2)
+                    string buffer = sr.ReadLine();
+                    // A line containing CAT sets the book number for the lines that follow. For
+                    // example, "[CAT3]" gives book 3.
+                    if (buffer.Contains("CAT"))
                     {
-                        String hex = cmds[0];
-                        byte page = Byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
-                        byte order = Byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
-                        byte value = Byte.Parse(cmds[1]);
-                        commandList.Add(idx++, GetCommandPacket(new byte[] { 0x09, 0x01, 0x06, 0x02, book, page, order, value }));
+                        buffer = buffer.Replace("[", "");
+                        buffer = buffer.Replace("]", "");
+                        buffer = buffer.Replace("CAT", "");
+                        book = Byte.Parse(buffer);
+                    }
+                    else
+                    {
+                        // Entry lines before the first CAT line leave book at 0 and are skipped.
+                        if (book == 0) { continue; }
+                        string[] cmds = buffer.Split('=');
+                        // The key holds two hex digits of page then two of order, and the value is
+                        // decimal. For example, "1A05=200" gives page 0x1A, order 0x05, value 200. A
+                        // value above 255 makes Byte.Parse throw.
+                        if (cmds.Length == 2)
+                        {
+                            String hex = cmds[0];
+                            byte page = Byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
+                            byte order = Byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
+                            byte value = Byte.Parse(cmds[1]);
+                            commandList.Add(idx++, GetCommandPacket(new byte[] { 0x09, 0x01, 0x06, 0x02, book, page, order, value }));
+                        }
                     }
                 }
             }
-            sr.Close();
 
             commandList.Add(idx++, GetCommandPacket(new byte[] { 0x09, 0x01, 0x06, 0x00, 0x57, 0x52, 0x45, 0x4E }));
             commandList.Add(idx++, GetCommandPacket(new byte[] { 0x05, 0x01, 0x02, 0x05 }));
@@ -174,7 +183,8 @@ namespace Pelranex
 
         /// <summary>
         /// If the port is closed, this scans for a port starting at portIndex. portIndex keeps its
-        /// value afterwards, so a later scan starts from the last port that opened.
+        /// value afterwards, so a later scan starts from the last port that opened; when no port is
+        /// left, it returns to 0 so the next write scans from the first port again.
         /// </summary>
         private void send()
         {
@@ -194,6 +204,7 @@ namespace Pelranex
                             break;
                         case ERROR_NO_MORE_PORT:
                             MessageBox.Show("Pelranexを見つけられませんでした。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            portIndex = 0;
                             return;
                     }
                 }
@@ -204,7 +215,24 @@ namespace Pelranex
             port.Write(commandList[commandIndex], 0, commandList[commandIndex].Length);
             // This 500 ms reply limit replaces the designer value of 1000.
             tmrCmdTimeout.Interval = 500;
-            tmrCmdTimeout.Enabled = true;
+            SetTimerEnabled(true);
+        }
+
+        private delegate void delegateSetTimerEnabled(bool enabled);
+        /// <summary>
+        /// send() also runs on the serial-port thread after a reply, so the timer is switched on
+        /// the UI thread, whose message loop makes it tick.
+        /// </summary>
+        private void SetTimerEnabled(bool enabled)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new delegateSetTimerEnabled(this.SetTimerEnabled), new object[] { enabled });
+            }
+            else
+            {
+                tmrCmdTimeout.Enabled = enabled;
+            }
         }
 
         /// <summary>
@@ -228,7 +256,7 @@ namespace Pelranex
             tmrCmdTimeout.Enabled = false;
             WriteLog("受信タイムアウト");
             // Only the first packet is retried on timeout, and the retry moves on to the next
-            // port. A timeout on any later packet only logs and the sequence stops.
+            // port. A timeout on any later packet logs, closes the port and the sequence stops.
             if (commandIndex == 0)
             {
                 //謎のタイムアウト回避のため再試行
@@ -236,17 +264,23 @@ namespace Pelranex
                 portIndex++;
                 send();
             }
+            else
+            {
+                port.Close();
+            }
         }
 
         /// <summary>
         /// Runs on a serial-port thread. A first byte above 240 is an error reply, and the same
-        /// packet is resent. retry is only ever incremented, so three error replies in total end
-        /// the write. Any other first byte acknowledges the packet and advances to the next.
+        /// packet is resent; three error replies for one packet end the write. Any other first
+        /// byte acknowledges the packet and advances to the next.
         /// </summary>
         private void port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             WriteLog("コマンド受信");
-            tmrCmdTimeout.Enabled = false;
+            // An event can come after an earlier one has read every byte: it carries no reply.
+            if (port.BytesToRead == 0) { return; }
+            SetTimerEnabled(false);
             byte[] buffer = new byte[port.BytesToRead];
             port.Read(buffer, 0, buffer.Length);
             if (buffer[0] > 240)
@@ -264,6 +298,7 @@ namespace Pelranex
             else
             {
                 commandIndex++;
+                retry = 0;
                 SetProgressValue();
                 // When every packet has been acknowledged, the mode is stored and saved, and the
                 // port is closed.
