@@ -42,6 +42,59 @@ namespace Pelranex.Tests
             Assert.Contains(Path.GetFileName(movie), program.ThumbnailNames());
         }
 
+        [Fact]
+        public void StopWaitsForAFrameBeingWrittenAndAFileOpenedMeanwhileEndsTheRecording()
+        {
+            VM.movie_format = 0;
+            RecStartEnd();
+            VideoWriter writer = (VideoWriter)ProgramFixture.Field(VM.frmImage, "writer");
+            IAsyncResult stop;
+            // The test holds the writer's lock as the read loop does while it writes a frame.
+            lock (writer)
+            {
+                stop = program.Main.BeginInvoke(new Action(() => VM.frmImage.RecStartEnd()));
+                Thread.Sleep(500);
+                Assert.False(writer.IsDisposed);
+            }
+            program.Main.EndInvoke(stop);
+            Assert.True(writer.IsDisposed);
+
+            RecStartEnd();
+            string movie = ((VideoWriter)ProgramFixture.Field(VM.frmImage, "writer")).FileName;
+            Thread.Sleep(500);
+            string picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            using (Mat blank = new Mat(8, 8, MatType.CV_8UC3, Scalar.All(0)))
+            {
+                Cv2.ImWrite(picture, blank);
+            }
+            program.Ui(() => { VM.frmImage.SetMovieToScreen1(picture); return 0; });
+            Assert.Null(ProgramFixture.Field(VM.frmImage, "writer"));
+            Assert.Equal(VariableManager.MODE.IMAGE_PLAY, VM.mode1);
+            program.Ui(() => ProgramFixture.Call(VM.frmImage, "Screen1StopButton_Click", VM.frmImage, EventArgs.Empty));
+            using (VideoCapture capture = new VideoCapture(movie))
+            {
+                Assert.True(capture.FrameCount > 0);
+            }
+        }
+
+        [Fact]
+        public void AWriterThatDoesNotOpenStartsNoRecording()
+        {
+            string savePath = VM.save_path;
+            VM.save_path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            try
+            {
+                program.Main.BeginInvoke(new Action(() => VM.frmImage.RecStartEnd()));
+                Assert.Equal("録画を開始できませんでした。", program.CloseMessageBox());
+                Assert.Equal(VariableManager.MODE.CAMERA_VIEW, VM.mode1);
+                Assert.Null(ProgramFixture.Field(VM.frmImage, "writer"));
+            }
+            finally
+            {
+                VM.save_path = savePath;
+            }
+        }
+
         [Theory]
         [InlineData(27, 1, 25)]
         [InlineData(0, 0, 10)]

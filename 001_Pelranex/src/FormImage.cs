@@ -686,6 +686,11 @@ namespace Pelranex
         public void  SetMovieToScreen1(string filename)
         {
             Cursor.Current = Cursors.WaitCursor;
+            // A recording under way is finished first, so its file is closed and saved.
+            if (VM.mode1 == VariableManager.MODE.CAMERA_REC)
+            {
+                RecStartEnd();
+            }
 
             string ext = System.IO.Path.GetExtension(filename);
             // The extension check is case-sensitive. Anything else, including other spellings,
@@ -693,6 +698,7 @@ namespace Pelranex
             if (ext == ".mp4" || ext == ".avi" )
             {
                 // Video
+                VideoCapture previous = capture1movie;
                 capture1movie = new VideoCapture(filename);
                 int framecount = (int)capture1movie.Get(CaptureProperty.FrameCount);
 
@@ -706,6 +712,14 @@ namespace Pelranex
                 // The camera stays open while capture1 points at the movie. Stop switches back to
                 // it.
                 capture1 = capture1movie;
+                // A movie already open is disposed after the swap, under the lock of its reads.
+                if (previous != null)
+                {
+                    lock (previous)
+                    {
+                        previous.Dispose();
+                    }
+                }
             }
             else
             {
@@ -777,11 +791,15 @@ namespace Pelranex
             }
 
             // capture1 points back at the camera before the movie is disposed, so the read loop
-            // never picks up the disposed capture.
+            // never picks up the disposed capture; a read already under way holds the movie's
+            // lock, and the movie is disposed only after it.
             capture1 = capture1camera;
             if (capture1movie != null)
             {
-                capture1movie.Dispose();
+                lock (capture1movie)
+                {
+                    capture1movie.Dispose();
+                }
                 capture1movie = null;
             }
 
@@ -847,7 +865,15 @@ namespace Pelranex
                 }
                 
                 writer = new VideoWriter(Path.Combine(VM.save_path, datename + "." + movieext), fourcc, recfps, VM.MOVIE_SIZE_VALUE[VM.movie_size], true);
-                writer.IsOpened();
+                // A writer that did not open (codec or path) would save nothing: recording does
+                // not start.
+                if (!writer.IsOpened())
+                {
+                    writer.Dispose();
+                    writer = null;
+                    MessageBox.Show("録画を開始できませんでした。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 // The mode changes only after the writer exists, and the loop writes whenever
                 // writer is set.
                 VM.mode1 = VariableManager.MODE.CAMERA_REC;
@@ -857,12 +883,16 @@ namespace Pelranex
             else if (VM.mode1 == VariableManager.MODE.CAMERA_REC)
             {
                 // writer is cleared first so the read loop stops writing. The 100 ms pause gives a
-                // frame already past its null check time to finish Write before Dispose.
+                // frame already past its null check time to finish Write, and Dispose waits for the
+                // writer's lock, which the loop holds while it writes.
                 VideoWriter tmp = writer;
                 writer = null;
                 Thread.Sleep(100);
                 string filename =tmp.FileName;
-                tmp.Dispose();
+                lock (tmp)
+                {
+                    tmp.Dispose();
+                }
 
                 // Refreshes the file list so the finished recording appears.
                 VM.frmThumbnail.FileLoad();
@@ -993,8 +1023,12 @@ namespace Pelranex
                         break;
                     case VariableManager.MODE.MOVIE_PLAY:
                         // Fps is a double, so 30 fps gives 1000 / 30 - 1 = 32.3, truncated to 32
-                        // ms.
-                        rate = (int)((1000 / capture1movie.Fps) - 1);
+                        // ms. It is read under the capture lock, as the frames are, so a stop
+                        // meanwhile gives the camera's rate instead of a disposed movie's.
+                        lock (capture1)
+                        {
+                            rate = (int)((1000 / capture1.Fps) - 1);
+                        }
                         break;
                     default:
                         break;
@@ -1264,14 +1298,23 @@ namespace Pelranex
                 }
 
                 // 動画録画中の処理
-                if( writer!=null )
+                // The writer is taken once: a stop meanwhile clears the field, and disposes the
+                // writer only under its lock, so a frame is written to an open writer or not at all.
+                VideoWriter recWriter = writer;
+                if( recWriter!=null )
                 {
                     using (Mat rec = new Mat())
                     {
                         // Each written frame must match the size the VideoWriter was opened with,
                         // so it is resized to the same MOVIE_SIZE_VALUE entry.
                         Cv2.Resize(shotMat, rec, VM.MOVIE_SIZE_VALUE[VM.movie_size], 0, 0, InterpolationFlags.Cubic);
-                        writer.Write(rec);
+                        lock (recWriter)
+                        {
+                            if (!recWriter.IsDisposed)
+                            {
+                                recWriter.Write(rec);
+                            }
+                        }
                     }
                 }
                 
@@ -1376,6 +1419,10 @@ namespace Pelranex
                     ref Mat R = ref bgrMat[2];
                     R *= (0.01 * VM.effect_temperature) + 1;
                     Cv2.Merge(bgrMat, bgrsrc);
+                    foreach (Mat channel in bgrMat)
+                    {
+                        channel.Dispose();
+                    }
                 }
                 else
                 {
@@ -1400,6 +1447,10 @@ namespace Pelranex
                         V = V * ((5 * VM.effect_brightness + 255.0) / 255.0);
                     }
                     Cv2.Merge(hsvMat, hsv);
+                    foreach (Mat channel in hsvMat)
+                    {
+                        channel.Dispose();
+                    }
                     Cv2.CvtColor(hsv, dst, ColorConversionCodes.HSV2BGR);
                     hsv.Dispose();
                 }
@@ -1567,10 +1618,14 @@ namespace Pelranex
             // The mode returns to INITIAL before the movie is disposed, so the comparison loop
             // never reads the disposed capture2's rate.
             VM.mode2 = VariableManager.MODE.INITIAL;
+            // A read under way holds capture2's lock; the movie is disposed only after it.
             if (capture2 != null)
             {
-                capture2.Dispose();
-                capture2 = null;
+                lock (capture2)
+                {
+                    capture2.Dispose();
+                    capture2 = null;
+                }
             }
 
             Screen2Slider.Value = 0;
