@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using OpenCvSharp;
 using Xunit;
@@ -38,6 +40,22 @@ namespace Pelranex.Tests
             return path;
         }
 
+        [DllImport("libc")]
+        private static extern long readlink(string path, byte[] buffer, long size);
+
+        /// <summary>
+        /// The files this process holds open.
+        /// </summary>
+        private static string[] OpenFiles()
+        {
+            return Directory.GetFiles("/proc/self/fd").Select(fd =>
+            {
+                byte[] target = new byte[4096];
+                long length = readlink(fd, target, target.Length);
+                return length > 0 ? Encoding.UTF8.GetString(target, 0, (int)length) : "";
+            }).ToArray();
+        }
+
         [Fact]
         public void FileLoadListsPicturesAndMoviesNewestFirstAndSkipsOtherFiles()
         {
@@ -52,9 +70,15 @@ namespace Pelranex.Tests
             File.SetLastWriteTime(movie, DateTime.Now.AddHours(-1));
             File.WriteAllText(Path.Combine(folder, "newest.txt"), "");
 
-            program.Ui(() => { VM.frmThumbnail.FileLoad(); return 0; });
+            // The read loop rests meanwhile, so its collections finalize no capture left open.
+            VM.setting = true;
+            System.Threading.Thread.Sleep(1200);
+            string[] open = program.Ui(() => { VM.frmThumbnail.FileLoad(); return OpenFiles(); });
+            VM.setting = false;
 
             Assert.Equal(new[] { "new.avi", "old.png" }, program.ThumbnailNames());
+            // The movie read for its first frame is closed again.
+            Assert.DoesNotContain(movie, open);
             ImageList images = program.Ui(() => (ImageList)ProgramFixture.Field(VM.frmThumbnail, "ThumbnailList"));
             Assert.Equal(new System.Drawing.Size(60, 60), images.ImageSize);
         }

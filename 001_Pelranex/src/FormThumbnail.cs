@@ -142,8 +142,8 @@ namespace Pelranex
 			try
 			{
 				using (Mat mat = new Mat())
+				using (VideoCapture videoCapture = new VideoCapture(filename))
 				{
-					VideoCapture videoCapture = new VideoCapture(filename);
 					videoCapture.Read(mat);
 					return OpenCvSharp.Extensions.BitmapConverter.ToBitmap(mat);
 				}
@@ -163,20 +163,20 @@ namespace Pelranex
 		private System.Drawing.Image createThumbnail(System.Drawing.Image image, int w, int h)
 		{
 			System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(w, h);
-			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp);
-
-			g.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0)), 0, 0, w, h);
-			float scaleX, scaleY, scale;
-			scaleX = (float)w / (float)image.Width;
-			scaleY = (float)h / (float)image.Height;
-			//小さい方の倍率を見る
-			scale = System.Math.Min(scaleX, scaleY);
-			//作成する画像の大きさを元画像と小さい方の倍率で補正する
-			scaleX = ((float)image.Width) * scale;
-			scaleY = ((float)image.Height) * scale;
-			g.DrawImage(image, (w - scaleX) / 2, (h - scaleY) / 2, scaleX, scaleY);
-
-			g.Dispose();
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+			using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 0, 0)))
+			{
+				g.FillRectangle(brush, 0, 0, w, h);
+				float scaleX, scaleY, scale;
+				scaleX = (float)w / (float)image.Width;
+				scaleY = (float)h / (float)image.Height;
+				//小さい方の倍率を見る
+				scale = System.Math.Min(scaleX, scaleY);
+				//作成する画像の大きさを元画像と小さい方の倍率で補正する
+				scaleX = ((float)image.Width) * scale;
+				scaleY = ((float)image.Height) * scale;
+				g.DrawImage(image, (w - scaleX) / 2, (h - scaleY) / 2, scaleX, scaleY);
+			}
 			return bmp;
 		}
 
