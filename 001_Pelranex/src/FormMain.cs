@@ -172,13 +172,13 @@ namespace Pelranex
         #region FormMain_FormClosing
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Size is stored only for a normal window, so a session that ends maximised keeps the
-            // last normal width and height for the next start.
+            // Size is stored only for a normal window, so a session that ends maximised or minimised
+            // keeps the last normal width and height for the next start.
             if (this.WindowState == FormWindowState.Maximized)
             {
                 VM.frmmain_maximize = 1;
             }
-            else
+            else if (this.WindowState == FormWindowState.Normal)
             {
                 VM.frmmain_maximize = 0;
                 VM.frmmain_width = this.Width;
@@ -375,8 +375,10 @@ namespace Pelranex
         #region <<設定ボタン>>
         private void SpSettingMenuItem_Click(object sender, EventArgs e)
         {
-            FrmSpSetting frm = new FrmSpSetting();
-            frm.ShowDialog();
+            using (FrmSpSetting frm = new FrmSpSetting())
+            {
+                frm.ShowDialog();
+            }
         }
         #endregion
         //</MainForm Event>
