@@ -64,9 +64,9 @@ namespace DSLab
     }
 
     public enum _AM_ASFWRITERCONFIG_PARAM {
-        AM_CONFIGASFWRITER_PARAM_AUTOINDEX = 0x0,
+        AM_CONFIGASFWRITER_PARAM_AUTOINDEX = 0x1,
         /// <summary>
-        /// Implicit values follow on from AUTOINDEX, so MULTIPASS is 1 and DONTCOMPRESS is 2.
+        /// Implicit values follow on from AUTOINDEX, so MULTIPASS is 2 and DONTCOMPRESS is 3.
         /// Inserting a member here would shift the values passed to native code.
         /// </summary>
         AM_CONFIGASFWRITER_PARAM_MULTIPASS,
