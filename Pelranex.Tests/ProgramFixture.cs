@@ -70,6 +70,24 @@ namespace Pelranex.Tests
             });
         }
 
+        /// <summary>
+        /// Runs stop on the window's thread while the test holds the lock of what it disposes, as
+        /// a read loop does while it reads or writes a frame: it is disposed only once the lock is
+        /// free.
+        /// </summary>
+        public void StopWhileALoopHoldsIt(OpenCvSharp.DisposableObject held, Action stop)
+        {
+            IAsyncResult stopping;
+            lock (held)
+            {
+                stopping = Main.BeginInvoke(stop);
+                Thread.Sleep(500);
+                Assert.False(held.IsDisposed);
+            }
+            Main.EndInvoke(stopping);
+            Assert.True(held.IsDisposed);
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

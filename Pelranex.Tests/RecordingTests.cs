@@ -47,17 +47,7 @@ namespace Pelranex.Tests
         {
             VM.movie_format = 0;
             RecStartEnd();
-            VideoWriter writer = (VideoWriter)ProgramFixture.Field(VM.frmImage, "writer");
-            IAsyncResult stop;
-            // The test holds the writer's lock as the read loop does while it writes a frame.
-            lock (writer)
-            {
-                stop = program.Main.BeginInvoke(new Action(() => VM.frmImage.RecStartEnd()));
-                Thread.Sleep(500);
-                Assert.False(writer.IsDisposed);
-            }
-            program.Main.EndInvoke(stop);
-            Assert.True(writer.IsDisposed);
+            program.StopWhileALoopHoldsIt((VideoWriter)ProgramFixture.Field(VM.frmImage, "writer"), () => VM.frmImage.RecStartEnd());
 
             RecStartEnd();
             string movie = ((VideoWriter)ProgramFixture.Field(VM.frmImage, "writer")).FileName;

@@ -65,23 +65,6 @@ namespace Pelranex.Tests
             Assert.Equal(VariableManager.MODE.CAMERA_VIEW, VM.mode1);
         }
 
-        /// <summary>
-        /// Stops the movie through the stop handler while the test holds the movie's lock, as the
-        /// read loop does while it reads a frame: the movie is disposed only once the lock is free.
-        /// </summary>
-        private void StopWhileAReadHoldsTheMovie(VideoCapture movie, string handler)
-        {
-            IAsyncResult stop;
-            lock (movie)
-            {
-                stop = program.Main.BeginInvoke(new Action(() => ProgramFixture.Call(VM.frmImage, handler, VM.frmImage, EventArgs.Empty)));
-                System.Threading.Thread.Sleep(500);
-                Assert.False(movie.IsDisposed);
-            }
-            program.Main.EndInvoke(stop);
-            Assert.True(movie.IsDisposed);
-        }
-
         [Fact]
         public void Screen1DisposesAMovieItLeavesOnlyAfterAReadAndItsLoopLivesOn()
         {
@@ -90,7 +73,7 @@ namespace Pelranex.Tests
             program.Ui(() => { VM.frmImage.SetMovieToScreen1(Movie(10)); return 0; });
             Assert.True(first.IsDisposed);
 
-            StopWhileAReadHoldsTheMovie((VideoCapture)ProgramFixture.Field(VM.frmImage, "capture1movie"), "Screen1StopButton_Click");
+            program.StopWhileALoopHoldsIt((VideoCapture)ProgramFixture.Field(VM.frmImage, "capture1movie"), () => Click(VM.frmImage, "Screen1StopButton_Click"));
             Assert.Equal(VariableManager.MODE.CAMERA_VIEW, VM.mode1);
             System.Threading.Thread.Sleep(500);
             Assert.True(((System.ComponentModel.BackgroundWorker)ProgramFixture.Field(VM.frmImage, "worker1")).IsBusy);
@@ -120,7 +103,7 @@ namespace Pelranex.Tests
             Assert.True(program.Ui(() => screen2.Visible));
             ProgramFixture.WaitFor(() => ProgramFixture.Field(VM.frmImage, "bmp2") != null);
 
-            StopWhileAReadHoldsTheMovie((VideoCapture)ProgramFixture.Field(VM.frmImage, "capture2"), "Screen2StopButton_Click");
+            program.StopWhileALoopHoldsIt((VideoCapture)ProgramFixture.Field(VM.frmImage, "capture2"), () => Click(VM.frmImage, "Screen2StopButton_Click"));
             Assert.Equal(VariableManager.MODE.INITIAL, VM.mode2);
             // The comparison loop lives on after the stop.
             System.Threading.Thread.Sleep(500);
