@@ -6,10 +6,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash scripts/install.sh
-dotnet build 001_Pelranex/Pelranex.csproj -c Release -v q -nologo
+dotnet build Pelranex/Pelranex.csproj -c Release -v q -nologo
 bash scripts/stubs.sh
 export PELRANEX_CAMERA_PICTURE=$(realpath "${PELRANEX_CAMERA_PICTURE:-stubs/camera/sample.ppm}")
 export PELRANEX_CAMERA_UNPLUG=${PELRANEX_CAMERA_UNPLUG:-/tmp/pelranex-unplugged}
 export LD_PRELOAD="$PWD/stubs/bin/libpelranexcamera.so $PWD/stubs/bin/libgdiplusdeepbind.so"
-cd 001_Pelranex/bin/Release/net48
+cd Pelranex/bin/Release/net48
 exec mono Pelranex.exe
