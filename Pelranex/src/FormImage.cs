@@ -89,8 +89,8 @@ namespace Pelranex
         /// <summary>
         /// Drag flag
         /// </summary>
-        private bool drugging = false;
-        private bool drugging2 = false;
+        private bool dragging = false;
+        private bool dragging2 = false;
         /// <summary>
         /// Start, middle and end of the measurement, in image pixels.
         /// </summary>
@@ -508,7 +508,7 @@ namespace Pelranex
             //計測中の画像を取り込んでしまうかもしれないので、ここで計算する。
             if (VM.measure_mode == 0)
             {
-                if (drugging)
+                if (dragging)
                 {
                     // The image is stretched to fill the control, so control pixels are scaled to
                     // image pixels. For example, a 1280-wide mat shown 640 wide maps a pointer at
@@ -519,7 +519,7 @@ namespace Pelranex
             }
             else
             {
-                if (drugging && !drugging2)
+                if (dragging && !dragging2)
                 {
                     // 中点まで
                     mouse_e.X = (int)((1d * mat1.Width / Screen1.Width) * e.X);
@@ -527,7 +527,7 @@ namespace Pelranex
                     mouse_m.X = mouse_e.X;
                     mouse_m.Y = mouse_e.Y;
                 }
-                else if (drugging && drugging2)
+                else if (dragging && dragging2)
                 {
                     // 終点まで
                     mouse_e.X = (int)((1d * mat1.Width / Screen1.Width) * e.X);
@@ -542,11 +542,11 @@ namespace Pelranex
             // and end. The end-point test for angle mode comes before the middle-point test, or
             // the third click would set the middle again. The figure stays drawn until a right
             // click.
-            if (!drugging && e.Button == MouseButtons.Left)
+            if (!dragging && e.Button == MouseButtons.Left)
             {
                 // 起点を決める
                 measure = true;
-                drugging = true;
+                dragging = true;
                 if (Screen1.Cursor==cursor)
                 {
                     Cursor.Hide();
@@ -559,31 +559,31 @@ namespace Pelranex
                 mouse_m.X = mouse_s.X;
                 mouse_m.Y = mouse_s.Y;
             }
-            else if (drugging && e.Button == MouseButtons.Left && VM.measure_mode == 0)
+            else if (dragging && e.Button == MouseButtons.Left && VM.measure_mode == 0)
             {
                 // 直線モードで終点決定
-                drugging = false;
+                dragging = false;
                 if (Screen1.Cursor == Cursors.No)
                 {
                     Cursor.Show();
                     Screen1.Cursor = cursor;
                 }
             }
-            else if (drugging2 && e.Button == MouseButtons.Left && VM.measure_mode == 1)
+            else if (dragging2 && e.Button == MouseButtons.Left && VM.measure_mode == 1)
             {
                 // 角度モードで終点決定
-                drugging = false;
-                drugging2 = false;
+                dragging = false;
+                dragging2 = false;
                 if (Screen1.Cursor == Cursors.No)
                 {
                     Cursor.Show();
                     Screen1.Cursor = cursor;
                 }
             }
-            else if (drugging && e.Button == MouseButtons.Left && VM.measure_mode == 1)
+            else if (dragging && e.Button == MouseButtons.Left && VM.measure_mode == 1)
             {
                 // 角度モードで中点決定
-                drugging2 = true;
+                dragging2 = true;
                 // From here the pointer moves only the end point. mouse_m stays at this click.
                 mouse_m.X = (int)((1d * mat1.Width / Screen1.Width) * e.X);
                 mouse_m.Y = (int)((1d * mat1.Height / Screen1.Height) * e.Y);
@@ -610,8 +610,8 @@ namespace Pelranex
 
             // Clears all drag state and restores the cursor, if hidden, and the overlay is no
             // longer drawn.
-            drugging = false;
-            drugging2 = false;
+            dragging = false;
+            dragging2 = false;
             measure = false;
             if (Screen1.Cursor == Cursors.No)
             {
@@ -888,7 +888,6 @@ namespace Pelranex
                 VideoWriter tmp = writer;
                 writer = null;
                 Thread.Sleep(100);
-                string filename =tmp.FileName;
                 lock (tmp)
                 {
                     tmp.Dispose();
@@ -1129,7 +1128,6 @@ namespace Pelranex
                             // 画面が続けて停止した場合に、下の2つで呼び出しものとが動かなくなることがある。
                             if( VM.mode1 == VariableManager.MODE.CAMERA_REC)
                             {
-                                string filename = writer.FileName;
                                 writer.Dispose();
 
                                 writer = null;

@@ -132,8 +132,6 @@ namespace Pelranex
                 //Open
                 string path = ofd.FileName;
 
-                string ext = System.IO.Path.GetExtension(path);
-
                 this.VM.frmImage.SetMovieToScreen1(path);
 
             }
@@ -156,8 +154,6 @@ namespace Pelranex
             {
                 //Open
                 string path = ofd.FileName;
-
-                string ext = System.IO.Path.GetExtension(path);
 
                 //カーソル
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;

@@ -185,16 +185,16 @@ namespace Pelranex
             VM.Save();
         }
 
-        delegate void delegateSetFrameRageTo15fps();
+        delegate void delegateSetFrameRateTo15fps();
         /// <summary>
         /// Can be called from any thread. The combo change runs on the UI thread, and its handler
         /// stores and saves the frame rate.
         /// </summary>
-        public void SetFrameRageTo15fps()
+        public void SetFrameRateTo15fps()
         {
             if (InvokeRequired)
             {
-                Invoke(new delegateSetFrameRageTo15fps(SetFrameRageTo15fps));
+                Invoke(new delegateSetFrameRateTo15fps(SetFrameRateTo15fps));
             }
             else
             {

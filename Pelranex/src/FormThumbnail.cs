@@ -211,7 +211,7 @@ namespace Pelranex
 			if (ret == DialogResult.Yes)
 			{
 				// With the watcher gone, the deletions below raise no reload while this loop walks
-				// SelectedItems; 221 attaches a new watcher afterwards.
+				// SelectedItems; SetWatchFolder attaches a new watcher afterwards.
 				ReleaseWatchFolder();
 				foreach (ListViewItem item in ThumbnailListPanel.SelectedItems)
 				{
